@@ -207,7 +207,7 @@ namespace Abrir_Adaptive_Report
                     {
                         try//Nesse bloco tenta usar esse indice
                         {
-                            string[] Servidor_Split = Serv.Split("\\");
+                            string[] Servidor_Split = Serv.Split('\\', '/');
                             // The last path segment, the folder name, is the base name.
                             // lstServidores_Nome keeps the full list so the search filter can
                             // rebuild ListaServidores from it.
