@@ -9,7 +9,7 @@ namespace Abrir_Adaptive_Report.Tests
         Tela_Abrir_Adaptive_Report Tela;
 
         // Monta uma instalação com as bases dadas, aponta o arquivo de configuração para ela e abre a tela como o Program
-        Tela_Abrir_Adaptive_Report Abrir_Tela(params string[] bases)
+        void Abrir_Tela(params string[] bases)
         {
             foreach (var b in bases)
             {
@@ -21,7 +21,6 @@ namespace Abrir_Adaptive_Report.Tests
             File.WriteAllText(Caminho_Config, $"[Configuracao]\r\nCaminho_Padrao = \"{Raiz}\"\r\nCaminho_Base_Relatorios=C:\\Relatorios\r\n");
             Tela = new Tela_Abrir_Adaptive_Report();
             Tela.Show();
-            return Tela;
         }
 
         T Controle<T>(string nome) where T : Control => (T)Tela.Controls[nome];
