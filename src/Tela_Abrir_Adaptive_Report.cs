@@ -201,7 +201,12 @@ namespace Abrir_Adaptive_Report
             {
                 foreach (var Caminho in Lista_Caminho_Adaptive_Launcher)
                 {
-                    string[] Servidores = Directory.GetDirectories($"{Caminho}\\Retaguarda");
+                    string[] Servidores = new string[0];
+                    try
+                    {
+                        Servidores = Directory.GetDirectories($"{Caminho}\\Retaguarda");
+                    }
+                    catch { }
 
                     foreach (var Serv in Servidores)
                     {

@@ -72,6 +72,10 @@ namespace Abrir_Adaptive_Report.Tests
         [Fact]
         public void Lista_As_Bases_E_Abre_A_Unica_Sem_Clique()
         {
+            Abrir_Tela();
+            Assert.Empty(Itens());
+
+            Tela.Dispose();
             Directory.CreateDirectory(Path.Combine(Raiz, "Retaguarda", "VAZIA"));
             Abrir_Tela("MATRIZ", "LOJA_CENTRO");
             Assert.Equal(new[] { "LOJA_CENTRO", "MATRIZ", "VAZIA" }, Itens());
