@@ -462,7 +462,7 @@ namespace Abrir_Adaptive_Report
             else
             {
                 this.ShowInTaskbar = false;
-                this.TopMost = false;
+                this.TopMost = true;
             }
 
         }
