@@ -90,7 +90,7 @@ namespace Abrir_Adaptive_Report
                                                    Height);
 
 
-            System.Drawing.Drawing2D.LinearGradientBrush gradient1 = new System.Drawing.Drawing2D.LinearGradientBrush(recGradiente,
+            using System.Drawing.Drawing2D.LinearGradientBrush gradient1 = new System.Drawing.Drawing2D.LinearGradientBrush(recGradiente,
                                                                                                                        Color.LightGray,
                                                                                                                        Color.Black,
                                                                                                                        20f);
