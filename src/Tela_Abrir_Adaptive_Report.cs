@@ -90,11 +90,11 @@ namespace Abrir_Adaptive_Report
                                                    Height);
 
 
-            using System.Drawing.Drawing2D.LinearGradientBrush gradient1 = new System.Drawing.Drawing2D.LinearGradientBrush(recGradiente,
+            using System.Drawing.Drawing2D.LinearGradientBrush gradiente = new System.Drawing.Drawing2D.LinearGradientBrush(recGradiente,
                                                                                                                        Color.LightGray,
                                                                                                                        Color.Black,
                                                                                                                        20f);
-            graface.FillRectangle(gradient1, recGradiente);
+            graface.FillRectangle(gradiente, recGradiente);
         }
 
         /// <summary>
@@ -286,10 +286,10 @@ namespace Abrir_Adaptive_Report
 
                 if (File.Exists(Adaptive_Ini))
                 {
-                    var Adaptive_O = new LerGravarArquivoIni(Adaptive_Ini);
+                    var Config_Adaptive = new LerGravarArquivoIni(Adaptive_Ini);
 
 
-                    var Dir_Trabalho = Adaptive_O.ReadString("AdaptiveReport", "DiretorioTrabalho");
+                    var Dir_Trabalho = Config_Adaptive.ReadString("AdaptiveReport", "DiretorioTrabalho");
                     if (string.IsNullOrWhiteSpace(Dir_Trabalho))
                     {
                         Dir_Trabalho = Caminho_Base_Relatorios;
@@ -300,16 +300,16 @@ namespace Abrir_Adaptive_Report
                         // Caminho_Base_Relatorios before the program starts.
                         if (Dir_Trabalho != Caminho_Base_Relatorios)
                         {
-                            Adaptive_O.WriteString("AdaptiveReport", "DiretorioTrabalho", Caminho_Base_Relatorios);
+                            Config_Adaptive.WriteString("AdaptiveReport", "DiretorioTrabalho", Caminho_Base_Relatorios);
                         }
                     }
 
-                    ProcessStartInfo jestudo = new ProcessStartInfo(Dir_AdaptiveReport);
+                    ProcessStartInfo Inicio_Processo = new ProcessStartInfo(Dir_AdaptiveReport);
                     // The report program starts with the base's own folder as its working
                     // directory.
-                    jestudo.WorkingDirectory = Dir_Adaptive;
+                    Inicio_Processo.WorkingDirectory = Dir_Adaptive;
 
-                    Process.Start(jestudo);
+                    Process.Start(Inicio_Processo);
 
                     if (!cbxNaoFechar.Checked)
                     {
