@@ -56,7 +56,7 @@ namespace Abrir_Adaptive_Report
             // Tempo
             // 
             Tempo.Interval = 1000;
-            Tempo.Tick += Progresso_Evento;
+            Tempo.Tick += Tempo_Tick;
             // 
             // lblMensagem
             // 

@@ -46,11 +46,11 @@ namespace Abrir_Adaptive_Report
             //Chama o designer para instanciar todos os componentes
             InitializeComponent();
             Arredondar();
-            // Must exist before Ler_Base_Adaptive_Laucher, which adds every base name found to it.
+            // Must exist before Ler_Base_Adaptive_Launcher, which adds every base name found to it.
             lstServidores_Nome = new List<string>();
             // Runs before the read below, so the ini file always exists when it is read.
             CriarConfiguracao();
-            Ler_Base_Adaptive_Laucher();
+            Ler_Base_Adaptive_Launcher();
             Listar_Servidores_Encontrado();
             // The search box only gets focus when at least one base was found.
             if (ListaServidores.Items.Count > 0)
@@ -149,7 +149,7 @@ namespace Abrir_Adaptive_Report
             sw.Close();
         }
 
-        private void Ler_Base_Adaptive_Laucher()
+        private void Ler_Base_Adaptive_Launcher()
         {
             Lista_Caminho_Adaptive_Launcher = new List<string>();
 
@@ -263,7 +263,7 @@ namespace Abrir_Adaptive_Report
 
                 //Verifica copmo é chamado o Adaptiver
                 string Dir_Adaptive = "";
-                string Dir_AdaptiveReport = "";
+                string Caminho_AdaptiveReport = "";
                 string Adaptive_Ini = "";
 
                 //Faz Pesquisa nos diretorios base do Adaptive Launcher
@@ -277,7 +277,7 @@ namespace Abrir_Adaptive_Report
                     if (File.Exists(Cam_AdaptiveIni) && File.Exists(Cam_AdaptiveReport))
                     {
                         Adaptive_Ini = Cam_AdaptiveIni;
-                        Dir_AdaptiveReport = Cam_AdaptiveReport;
+                        Caminho_AdaptiveReport = Cam_AdaptiveReport;
                         Dir_Adaptive = Path.Combine(Caminho, $"Retaguarda\\{BaseConexao}");
                         break;
                     }
@@ -304,7 +304,7 @@ namespace Abrir_Adaptive_Report
                         }
                     }
 
-                    ProcessStartInfo Inicio_Processo = new ProcessStartInfo(Dir_AdaptiveReport);
+                    ProcessStartInfo Inicio_Processo = new ProcessStartInfo(Caminho_AdaptiveReport);
                     // The report program starts with the base's own folder as its working
                     // directory.
                     Inicio_Processo.WorkingDirectory = Dir_Adaptive;
@@ -327,7 +327,7 @@ namespace Abrir_Adaptive_Report
 
         #region Eventos Controles
 
-        private void Progresso_Evento(object sender, EventArgs e)
+        private void Tempo_Tick(object sender, EventArgs e)
         {
             // Stopped before Close so it does not tick again while the fade runs.
             Tempo.Enabled = false;
