@@ -81,9 +81,8 @@ namespace Abrir_Adaptive_Report
             Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 15, 15));
         }
 
-        private void set_background(object? sender, PaintEventArgs e)
+        private void set_background(object sender, PaintEventArgs e)
         {
-            Graphics graface = e.Graphics;
             Rectangle recGradiente = new Rectangle(0,
                                                    0,
                                                    Width,
@@ -94,7 +93,7 @@ namespace Abrir_Adaptive_Report
                                                                                                                        Color.LightGray,
                                                                                                                        Color.Black,
                                                                                                                        20f);
-            graface.FillRectangle(gradiente, recGradiente);
+            e.Graphics.FillRectangle(gradiente, recGradiente);
         }
 
         /// <summary>
@@ -136,9 +135,6 @@ namespace Abrir_Adaptive_Report
                   "Caminho_Padrao = \"\"",
                   "Caminho_Base_Relatorios=C:\\Fabrica de Relatorios\\BasedeRelatorios",
             };
-
-            var fs = new FileStream(conf, FileMode.Create);
-            fs.Close();
 
             var sw = new StreamWriter(conf);
             foreach (var s in Config_Arquivo)
