@@ -65,7 +65,7 @@ namespace Abrir_Adaptive_Report
         /// </summary>
         private void mover_Janela_Windows(object sender, MouseEventArgs e)
         {
-            // mover_Janela_Windows a janela quando se mover com o mouse
+            // Move a janela quando se mover com o mouse
             ReleaseCapture();
             // Runs on MouseDown of the form and its labels. The border is removed in Arredondar,
             // so there is no title bar, and this call is what lets the user drag the window.
@@ -368,12 +368,12 @@ namespace Abrir_Adaptive_Report
             // lstServidores_Nome with a case-insensitive substring match.
             ListaServidores.Items.Clear();
 
-            foreach (var i in lstServidores_Nome)
+            foreach (var Nome in lstServidores_Nome)
             {
-                if (i.ToUpper().Contains(txtPesquisa.Text.Trim().ToUpper()))
+                if (Nome.ToUpper().Contains(txtPesquisa.Text.Trim().ToUpper()))
                 {
                     ListViewItem lstServer = new ListViewItem();
-                    lstServer.Text = i;
+                    lstServer.Text = Nome;
                     ListaServidores.Items.Add(lstServer);
                 }
             }
